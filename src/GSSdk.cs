@@ -121,9 +121,9 @@ public class GSSdk : MonoBehaviour {
 	[Tooltip("Android Store")]
 	public AndroidStore androidStore = AndroidStore.Google;
 	[Tooltip("Google Play: Rate Us URL")]
-	private string gpRateUsURL = string.Empty; // Google Play: Rate Us URL, this is built with Bundle Identifier
+	private string gpRateUsURL = "https://play.google.com/store/apps/details?id="; // Google Play: Rate Us URL, this is built with Bundle Identifier
 	[Tooltip("Google Play: Unity Ads ID")]
-	private string amRateUsURL = string.Empty; // Amazon Store: Rate Us URL, this is built with Bundle Identifier
+	private string amRateUsURL = "amzn://apps/android?p="; // Amazon Store: Rate Us URL, this is built with Bundle Identifier
 	[Header("Analytics Type")]
 	public Analytics analytics = Analytics.Google;
 

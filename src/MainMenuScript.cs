@@ -48,6 +48,7 @@ public class MainMenuScript : MonoBehaviour {
 
 	public void Play()
 	{
+		Application.LoadLevel("Description");
 	}
 
 	public void Settings()
@@ -65,12 +66,12 @@ public class MainMenuScript : MonoBehaviour {
 
 	public void moreGames()
 	{
-		Application.OpenURL("");
+		Application.OpenURL(GSSdk.Instance.MoreFunURL());
 	}
 
 	public void Rate()
 	{
-		Application.OpenURL("");
+		Application.OpenURL(GSSdk.Instance.RateUsURL());
 	}
 
 	public void ExitButton()

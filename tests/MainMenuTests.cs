@@ -38,6 +38,16 @@ public class MainMenuTests : GameTest {
 	}
 
 	[Fact]
+	public void PlayLoadsDescriptionAndMoreGamesAndRateOpenSdkUrls() {
+		string output = Run("scene MainMenu", "frames 1", "click moreGames", "click Rate");
+		Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/dev?id=0000000000000000000", output);
+		Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/details?id=com.example.game", output);
+
+		Run("click Play", "frames 1");
+		Assert.Equal("Description", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void ExitButtonShowsExitPanelNoReturnsYesQuits() {
 		Run("scene MainMenu", "frames 1", "click ExitButton");
 		Assert.True(Named("ExitPanel").activeSelf);

@@ -13,6 +13,7 @@ public class SdkTests : GameTest {
 	public void GoogleStoreSetupPicksIdsAndUrlsAndStartsTracker() {
 		string output = Run("scene MainMenu", "frames 1");
 		Assert.Equal("https://play.google.com/store/apps/dev?id=0000000000000000000", GSSdk.Instance.MoreFunURL());
+		Assert.Equal("https://play.google.com/store/apps/details?id=com.example.game", GSSdk.Instance.RateUsURL());
 		Assert.Equal("support@example.com", GSSdk.Instance.SupportEmail());
 		Assert.Contains("AdMob banner loaded: gp-admob-banner", output);
 		Assert.Contains("GoogleAnalytics tracker: UA-00000000-1 for Motorbike com.example.game 1.0", output);
@@ -23,6 +24,8 @@ public class SdkTests : GameTest {
 	public void AmazonStoreTakesAmazonIdsAndPrefix() {
 		Built("MainMenu").androidStore = AndroidStore.Amazon;
 		string output = Run("frames 1", "click LogScreen Race");
+		Assert.Equal("amzn://apps/android?p=com.example.game", GSSdk.Instance.RateUsURL());
+		Assert.Equal("amzn://apps/android?p=com.example.game&showAll=1", GSSdk.Instance.MoreFunURL());
 		Assert.Contains("AdMob banner loaded: am-admob-banner", output);
 		Assert.Contains("GoogleAnalytics screen: amazon: Race", output);
 
