@@ -46,8 +46,8 @@ public static class Host {
 		foreach (GameObject go in Engine.scene.ToArray()) {
 			foreach (MonoBehaviour b in Behaviours<MonoBehaviour>(go)) {
 				MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
-				if (m == null || m.GetParameters().Length != args.Length) continue;
-				ParameterInfo[] parameters = m.GetParameters();
+				ParameterInfo[] parameters = m?.GetParameters();
+				if (m == null || parameters.Length != args.Length) continue;
 				object[] values = new object[args.Length];
 				for (int i = 0; i < args.Length; i++) values[i] = Parse(args[i], parameters[i].ParameterType);
 				object result = m.Invoke(b, values);
