@@ -22,7 +22,7 @@ public class MotorCamera : MonoBehaviour
         MotorControl targetCar = target.GetComponent<MotorControl>();
         // The field of view widens with speed. For example, speed 200 gives 70 degrees, and it
         // reaches the 75 degree cap at speed 300.
-        camera.fieldOfView = Mathf.Clamp((targetCar.speed / 20) + 60, 60, 75);
+        GetComponent<Camera>().fieldOfView = Mathf.Clamp((targetCar.speed / 20) + 60, 60, 75);
 
         if (Input.GetKeyDown(KeyCode.C))
         {
