@@ -83,9 +83,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		// Removed in Unity 5: an error to use, as there.
-		[System.Obsolete("Property camera has been deprecated. Use GetComponent<Camera>() instead.", true)]
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 	}
 
