@@ -377,27 +377,26 @@ public class GSSdk : MonoBehaviour {
 		if (!initAdmobBanner) {
 			switch (admobBannerSize) {
 				case BannerSize.Banner:
-					adMob.RequestBanner(admobBannerID, GoogleMobileAds.Api.AdSize.Banner, admobBannerPosition);		
+					adMob.RequestBanner(admobBannerID, AdSize.Banner, admobBannerPosition);		
 					break;
 				case BannerSize.IABBanner:
-					adMob.RequestBanner(admobBannerID, GoogleMobileAds.Api.AdSize.IABBanner, admobBannerPosition);		
+					adMob.RequestBanner(admobBannerID, AdSize.IABBanner, admobBannerPosition);		
 					break;
 				case BannerSize.Leaderboard:
-					adMob.RequestBanner(admobBannerID, GoogleMobileAds.Api.AdSize.Leaderboard, admobBannerPosition);		
+					adMob.RequestBanner(admobBannerID, AdSize.Leaderboard, admobBannerPosition);		
 					break;
 				case BannerSize.MediumRectangle:
-					adMob.RequestBanner(admobBannerID, GoogleMobileAds.Api.AdSize.MediumRectangle, admobBannerPosition);		
+					adMob.RequestBanner(admobBannerID, AdSize.MediumRectangle, admobBannerPosition);		
 					break;
 				case BannerSize.SmartBanner:
-					adMob.RequestBanner(admobBannerID, GoogleMobileAds.Api.AdSize.SmartBanner, admobBannerPosition);		
+					adMob.RequestBanner(admobBannerID, AdSize.SmartBanner, admobBannerPosition);		
 					break;
 			}
 			initAdmobBanner = true;
 		}
 	}
 
-	public
-	GoogleMobileAds.Api.AdPosition admobBannerPosition;
+	public AdPosition admobBannerPosition;
 
 	private void initializeAdmobInterstitial()
 	{
