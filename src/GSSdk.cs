@@ -409,12 +409,10 @@ public class GSSdk : MonoBehaviour {
 
 	private bool ShowAdmobInterstitial()
 	{
-		bool adStatus = true;
 		// The first show also makes the request. adMob's result decides whether the failover
 		// network is tried.
 		initializeAdmobInterstitial();
-		adStatus = adMob.ShowInterstitial();
-		return adStatus;
+		return adMob.ShowInterstitial();
 	}
 
 
