@@ -19,7 +19,7 @@ public class GameMaster : MonoBehaviour {
 		}
 		totalTime = 60f;
 		// The integer overload excludes the upper bound, so this yields 0 to 7.
-		LightBeamNumber = Random.Range(0,8);
+		LightBeamNumber = Random.Range(0,lightBeam.Length);
 		if (LightBeamNumber > 7) {
 			LightBeamNumber = 0;	
 		}
