@@ -57,11 +57,11 @@ public class MotorCamera : MonoBehaviour
 
 
 
-                Vector3 ver = (transform.rotation * -Vector3.forward);
+                Vector3 direction = (transform.rotation * -Vector3.forward);
 
-                float distance1 = AdjustLineOfSight(target.position + new Vector3(0.0f, haight, 0.0f), ver);
+                float sightDistance = AdjustLineOfSight(target.position + new Vector3(0.0f, haight, 0.0f), direction);
 
-                transform.position = target.position + new Vector3(0.0f, haight, 0.0f) + ver * distance1;
+                transform.position = target.position + new Vector3(0.0f, haight, 0.0f) + direction * sightDistance;
             }
             //Визначаємо камеру на капоті машини переміщення по кнопці C
             else
